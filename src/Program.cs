@@ -1,0 +1,90 @@
+using System;
+using System.Net;
+using System.Diagnostics;
+using System.Security.Policy;
+using System.IO;
+
+namespace ConsoleApp1
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            foreach(var a in args)
+            {
+                Console.WriteLine(a);
+            }
+            tryUpdate();
+
+        }
+
+
+        
+        
+        static void tryUpdate()
+        {
+            var client = new WebClient();
+            var client1 = new WebClient();
+            client.Headers.Add("a","a");
+            client1.Headers.Add("a", "a");
+            try
+            {
+                client1.DownloadFile(
+                    new Uri("https://downloads.example/releases/version.txt"),
+                    "current.version.txt");
+                if (!FileEquals(@"C:\_GIT\MVC\ConsoleApp1\bin\Debug\current.version.txt", @"C:\_GIT\MVC\ConsoleApp1\bin\Debug\current.txt"))
+                {
+                    client.DownloadFile(
+                        new Uri("https://downloads.example/releases/ConsoleApp1.exe"),
+                        "temp_ConsoleApp1");
+                    download_Completed();
+                }
+                else
+                {
+                    Console.WriteLine("\nNo update required!");
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.ToString());
+                Console.ReadLine();
+            }
+
+            Console.WriteLine("\nupdate! Press any key to quit");
+            Console.ReadLine();
+        }
+
+        static bool FileEquals(string path1,string path2)
+        {
+            byte[] file1 = File.ReadAllBytes(path1);
+            byte[] file2 = File.ReadAllBytes(path2);
+            if (file1.Length == file2.Length)
+            {
+                for (int i = 0; i < file1.Length; i++)
+                {
+                    if (file1[i] != file2[i])
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
+            return false;
+        }
+
+        static void download_Completed()
+        {
+            try
+            {
+                Process.Start("updater.exe",
+                              "temp_ConsoleApp1 ConsoleApp1.exe");
+                System.Diagnostics.Process.GetCurrentProcess().Kill();
+            }
+            catch (Exception)
+            {
+            }
+
+        }
+    }
+
+}
