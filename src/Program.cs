@@ -3,6 +3,7 @@ using System.Net;
 using System.Diagnostics;
 using System.Security.Policy;
 using System.IO;
+using System.Configuration;
 
 namespace ConsoleApp1
 {
@@ -30,12 +31,12 @@ namespace ConsoleApp1
             try
             {
                 client1.DownloadFile(
-                    new Uri("https://downloads.example/releases/version.txt"),
+                    new Uri(ConfigurationManager.AppSettings["updateUrl"] + "version.txt"),
                     "current.version.txt");
-                if (!FileEquals(@"C:\_GIT\MVC\ConsoleApp1\bin\Debug\current.version.txt", @"C:\_GIT\MVC\ConsoleApp1\bin\Debug\current.txt"))
+                if (!FileEquals("current.version.txt", "current.txt"))
                 {
                     client.DownloadFile(
-                        new Uri("https://downloads.example/releases/ConsoleApp1.exe"),
+                        new Uri(ConfigurationManager.AppSettings["updateUrl"] + "ConsoleApp1.exe"),
                         "temp_ConsoleApp1");
                     download_Completed();
                 }
