@@ -38,6 +38,7 @@ namespace ConsoleApp1
                     client.DownloadFile(
                         new Uri(ConfigurationManager.AppSettings["updateUrl"] + "ConsoleApp1.exe"),
                         "temp_ConsoleApp1");
+                    File.Copy("current.version.txt", "current.txt", true);
                     download_Completed();
                 }
                 else
