@@ -38,7 +38,6 @@ namespace ConsoleApp1
                     client.DownloadFile(
                         new Uri(ConfigurationManager.AppSettings["updateUrl"] + "ConsoleApp1.exe"),
                         "temp_ConsoleApp1");
-                    File.Copy("current.version.txt", "current.txt", true);
                     download_Completed();
                 }
                 else
@@ -80,10 +79,12 @@ namespace ConsoleApp1
             {
                 Process.Start("updater.exe",
                               "temp_ConsoleApp1 ConsoleApp1.exe");
+                File.Copy("current.version.txt", "current.txt", true);
                 System.Diagnostics.Process.GetCurrentProcess().Kill();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Console.WriteLine(e.ToString());
             }
 
         }
