@@ -50,6 +50,11 @@ namespace ConsoleApp1
                 Console.WriteLine(e.ToString());
                 Console.ReadLine();
             }
+            finally
+            {
+                client.Dispose();
+                client1.Dispose();
+            }
 
             Console.WriteLine("\nupdate! Press any key to quit");
             Console.ReadLine();
