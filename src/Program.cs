@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Diagnostics;
-using System.Security.Policy;
 using System.IO;
 using System.Configuration;
 
