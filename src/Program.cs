@@ -84,7 +84,7 @@ namespace ConsoleApp1
                 Process.Start("updater.exe",
                               "temp_ConsoleApp1 ConsoleApp1.exe");
                 File.Copy("current.version.txt", "current.txt", true);
-                System.Diagnostics.Process.GetCurrentProcess().Kill();
+                Process.GetCurrentProcess().Kill();
             }
             catch (Exception e)
             {
